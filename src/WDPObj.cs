@@ -33,7 +33,7 @@ namespace WDPPreProcessing
 
         string ctfFilePath= assembly.Location;
 
-        int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+        int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
         ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 
