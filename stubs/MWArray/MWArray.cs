@@ -95,7 +95,7 @@ namespace MathWorks.MATLAB.NET.Arrays
     /// </summary>
     public double[] ToVector()
     {
-      return (double[])values.Clone();
+      return values;
     }
 
 

@@ -126,6 +126,7 @@ namespace MathWorks.MATLAB.NET.Utility
       }
       catch (Win32Exception)
       {
+        File.Delete(resultFile);
         throw new ApplicationException("GNU Octave must be installed: octave-cli was not found");
       }
 
