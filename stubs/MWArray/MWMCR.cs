@@ -29,10 +29,7 @@ namespace MathWorks.MATLAB.NET.Utility
     {
       mFilesPath= Directory.CreateTempSubdirectory("MWMCR").FullName;
       AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(mFilesPath, true);
-      if (embeddedCtfStream != null)
-      {
-        ZipFile.ExtractToDirectory(embeddedCtfStream, mFilesPath);
-      }
+      ZipFile.ExtractToDirectory(embeddedCtfStream, mFilesPath);
     }
 
 
@@ -135,10 +132,6 @@ namespace MathWorks.MATLAB.NET.Utility
       if (lines.Length > 0 && lines[0] == "error")
       {
         throw new ApplicationException(string.Join("\n", lines.Skip(1)));
-      }
-      if (lines.Length < 2 * numArgsOut)
-      {
-        throw new ApplicationException("Octave ended before " + functionName + " returned");
       }
       argsOut= new MWArray[numArgsOut];
       for (int k= 0; k < numArgsOut; k++)
